@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ApretarBoton : MonoBehaviour {
+
+	public bool BotoncicoActivado;
+
+}
