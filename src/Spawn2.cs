@@ -23,7 +23,7 @@ public class Spawn2 : MonoBehaviour
 
 	IEnumerator SpawnWaves (){
 
-		yield return new WaitForSeconds (EsperaParaSalir);
+		yield return new WaitForSeconds (EsperaParaEmpezar);
 
 		while (true) {
 
@@ -38,7 +38,6 @@ public class Spawn2 : MonoBehaviour
 				CosaSpawn.transform.parent = gameObject.transform;
 
 
-				// This reuses the delay from before the first wave as the pause between spawns.
 				yield return new WaitForSeconds (EsperaParaSalir);
 
 			}
