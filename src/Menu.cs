@@ -243,8 +243,11 @@ public class Menu : MonoBehaviour
                 qualityLevel = QualitySettings.GetQualityLevel();
                 
             }
+            else
+            {
             QualitySettings.SetQualityLevel(5, true);
             PlayerPrefs.SetInt("Graficas", 5);
+            }
             
         }
         GoogleActivado = PlayerPrefs.GetInt("GooglePlay");
