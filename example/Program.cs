@@ -45,10 +45,11 @@ public static class Program
 					break;
 				case "drag":
 					Input.heldButton = 0;
-					for (int i = 0; i < 5; i++)
+					Engine.Frame(Fotograma);
+					for (int i = 0; i < 4; i++)
 					{
-						Input.mousePosition.x += i == 0 ? 0 : Numero(a[1]) / 4;
-						Input.mousePosition.y += i == 0 ? 0 : Numero(a[2]) / 4;
+						Input.mousePosition.x += Numero(a[1]) / 4;
+						Input.mousePosition.y += Numero(a[2]) / 4;
 						Engine.Frame(Fotograma);
 					}
 					Input.heldButton = -1;

@@ -33,16 +33,11 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>Nothing is drawn, so a place on screen is not kept.</summary>
 	public struct Rect
 	{
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 

@@ -20,7 +20,7 @@ namespace UnityEngine
 		public static readonly List<GameObject> Objects = new List<GameObject>();
 		internal static readonly List<string> sceneNames = new List<string>();
 		static readonly List<Action> builders = new List<Action>();
-		static List<Routine> routines = new List<Routine>();
+		static readonly List<Routine> routines = new List<Routine>();
 		internal static int pending = -1;
 		static int frame;
 		static double time;

@@ -54,6 +54,7 @@ namespace UnityEngine
 		internal Component Add(Component component)
 		{
 			component.gameObject = this;
+			component.name = name;
 			components.Add(component);
 			if (component is MonoBehaviour script)
 				Engine.Call(script, "Awake");
