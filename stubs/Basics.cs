@@ -82,19 +82,24 @@ namespace UnityEngine
 	/// <summary>Kept as key=value lines in the file that PLAYERPREFS names, by default playerprefs.txt.</summary>
 	public static class PlayerPrefs
 	{
+		static Dictionary<string, string> prefs;
+
 		static string Path => Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
 
-		static Dictionary<string, string> Read() => File.Exists(Path)
+		/// <summary>Read from the file once; the file is written again only when a value changes.</summary>
+		static Dictionary<string, string> Prefs => prefs ??= File.Exists(Path)
 			? File.ReadAllLines(Path).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1])
 			: new Dictionary<string, string>();
 
-		static string Get(string key) => Read().TryGetValue(key, out var value) ? value : "0";
+		static string Get(string key) => Prefs.TryGetValue(key, out var value) ? value : "0";
 
 		static void Set(string key, IFormattable value)
 		{
-			var prefs = Read();
-			prefs[key] = value.ToString(null, CultureInfo.InvariantCulture);
-			File.WriteAllLines(Path, prefs.Select(p => p.Key + "=" + p.Value));
+			string text = value.ToString(null, CultureInfo.InvariantCulture);
+			if (Prefs.TryGetValue(key, out var old) && old == text)
+				return;
+			Prefs[key] = text;
+			File.WriteAllLines(Path, Prefs.Select(p => p.Key + "=" + p.Value));
 		}
 
 		public static int GetInt(string key) => int.Parse(Get(key));
@@ -105,7 +110,11 @@ namespace UnityEngine
 
 		public static void SetFloat(string key, float value) => Set(key, value);
 
-		public static void DeleteAll() => File.Delete(Path);
+		public static void DeleteAll()
+		{
+			prefs = null;
+			File.Delete(Path);
+		}
 	}
 
 	public static class QualitySettings

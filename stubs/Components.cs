@@ -35,7 +35,7 @@ namespace UnityEngine
 		public void Play()
 		{
 			isPlaying = true;
-			Console.WriteLine("Animation: " + gameObject.name + " plays");
+			Console.WriteLine("Animation: " + name + " plays");
 		}
 	}
 
