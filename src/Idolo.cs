@@ -31,12 +31,13 @@ public class Idolo : MonoBehaviour {
 	{
 		if (other.tag == "Player")
 		{
-			// Order: hide the object, play the base animation and sound, then set the chasing rock
-			// to kill.
+			// Order: hide the object, play the base animation and sound, then set the chasing rock,
+			// if the scene has one, to kill.
 			ObjetoAQuitar.SetActive(false);
 			Base.animation.Play();
 			AudioSource.PlayClipAtPoint(Sonido,transform.position);
-			Pedrolo.MataAlJugador = true;
+			if (Pedrolo != null)
+				Pedrolo.MataAlJugador = true;
 		}
 	}
 
