@@ -399,8 +399,7 @@ public class Menu : MonoBehaviour
             menuprincipal.enabled = true;
             }
         }
-        // -1 is SleepTimeout.NeverSleep, so the screen stays on while the menu runs.
-        Screen.sleepTimeout = (-1);
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         //Menu Principal
         if (menuactivo == true)

@@ -70,6 +70,11 @@ namespace UnityEngine
 		public static int width = 1280, height = 720, sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	/// <summary>The host holds a button and moves the pointer.</summary>
 	public static class Input
 	{
